@@ -7,7 +7,7 @@ using System.Web.SessionState;
 /// Read-only session access lets this handler read SessionID without taking the exclusive
 /// per-session lock.
 /// </summary>
-public class ZentatorCheckData : IHttpHandler, System.Web.SessionState.IReadOnlySessionState, System.Web.SessionState.IRequiresSessionState
+public class ZentatorCheckData : IHttpHandler, IReadOnlySessionState, IRequiresSessionState
 {
     public bool IsReusable
     {
