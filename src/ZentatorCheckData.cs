@@ -7,7 +7,7 @@ using System.Web.SessionState;
 /// Read-only session access lets this handler read SessionID without taking the exclusive
 /// per-session lock.
 /// </summary>
-public class ZentatorCheckData : IHttpHandler, IReadOnlySessionState, IRequiresSessionState
+public class ZentatorCheckData : IHttpHandler, IReadOnlySessionState
 {
     public bool IsReusable
     {
